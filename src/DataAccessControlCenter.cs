@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+
+
+
+namespace SolsaRen
+{
+}
