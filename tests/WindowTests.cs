@@ -1,0 +1,97 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SolsaRen.Tests
+{
+    [CollectionDefinition("Windows", DisableParallelization = true)]
+    public class WindowCollection { }
+
+    [Collection("Windows")]
+    public class WindowTests
+    {
+        static Control Find(Form form, string name)
+        {
+            return form.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void MainWindowOpensEachPrototypeWindow()
+        {
+            string[] names = { "CoreForm47", "EnhancedForm76", "OperationalForm29", "PrimaryForm75",
+                "ProfessionalForm95", "ReliableForm17", "ScalableForm6", "SmartForm49", "TacticalForm8" };
+            var main = new StrategicForm33();
+            main.Show();
+            try
+            {
+                for (int i = 0; i < names.Length; i++)
+                {
+                    var button = (Button)Find(main, "button" + (i + 1));
+                    Assert.Equal(names[i], button.Text);
+                    var before = Application.OpenForms.Cast<Form>().ToList();
+                    button.PerformClick();
+                    var opened = Application.OpenForms.Cast<Form>().Except(before).Single();
+                    Assert.Equal(names[i], opened.GetType().Name);
+                    Assert.Equal(names[i] + " - Prototype Interface", opened.Text);
+                    opened.Close();
+                }
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        // A toggle moves every control 28% of the time, so 60 toggles leave a miss at about 3e-9.
+        [Theory]
+        [InlineData(typeof(CoreForm47), "radiobutton6")]
+        [InlineData(typeof(EnhancedForm76), "radiobutton10")]
+        [InlineData(typeof(OperationalForm29), "checkbox3")]
+        [InlineData(typeof(PrimaryForm75), "checkbox8")]
+        [InlineData(typeof(ProfessionalForm95), "checkbox3")]
+        [InlineData(typeof(ReliableForm17), "checkbox5")]
+        [InlineData(typeof(ScalableForm6), "checkbox4")]
+        [InlineData(typeof(TacticalForm8), "radiobutton3")]
+        public void TogglingMovesTheControls(Type formType, string toggleName)
+        {
+            var form = (Form)Activator.CreateInstance(formType);
+            form.Show();
+            try
+            {
+                var toggle = Find(form, toggleName);
+                var before = form.Controls.Cast<Control>().Select(c => c.Location).ToList();
+                for (int i = 0; i < 60; i++)
+                {
+                    if (toggle is CheckBox box) box.Checked = !box.Checked;
+                    else ((RadioButton)toggle).Checked = !((RadioButton)toggle).Checked;
+                }
+                Assert.NotEqual(before, form.Controls.Cast<Control>().Select(c => c.Location).ToList());
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        // Each keystroke recolours the box 14% of the time; 150 of them leave a miss at about 1e-10.
+        [Fact]
+        public void TypingRecoloursSmartForm49TextBox()
+        {
+            var form = new SmartForm49();
+            form.Show();
+            try
+            {
+                var box = (TextBox)Find(form, "textbox3");
+                var before = box.BackColor;
+                for (int i = 0; i < 150; i++)
+                    box.AppendText("a");
+                Assert.NotEqual(before, box.BackColor);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
