@@ -33,7 +33,7 @@ namespace SolsaRen.Tests
             if (type == typeof(decimal)) return (decimal)current + 1m;
             if (type == typeof(DateTime)) return ((DateTime)current).AddDays(1);
             if (type == typeof(string)) return current + "x";
-            return Activator.CreateInstance(type == typeof(object) ? typeof(object) : type);
+            return Activator.CreateInstance(type);
         }
 
         static List<string> Notices(INotifyPropertyChanged record)
