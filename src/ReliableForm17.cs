@@ -276,7 +276,7 @@ namespace SolsaRen
                 {
                     ((TextBox)control).Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
-                else if (control is Button || !(control is Label))
+                else if (control is Button || control is Label)
                 {
                     control.Text = GetRandomConfigurationText();
                 }

@@ -74,6 +74,37 @@ namespace SolsaRen.Tests
             }
         }
 
+        // The Debug button relabels itself one click in seven; 100 clicks leave a miss at about 2e-7.
+        [Fact]
+        public void DebugButtonRelabelsReliableForm17()
+        {
+            var form = new ReliableForm17();
+            var closer = new Timer { Interval = 10 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "SolsaRen").ToList())
+                    box.Close();
+            };
+            form.Show();
+            closer.Start();
+            try
+            {
+                var button = (Button)Find(form, "button7");
+                // A click may also disable the button (one in seven times 21%), and a disabled button ignores PerformClick.
+                for (int i = 0; i < 100; i++)
+                {
+                    button.Enabled = true;
+                    button.PerformClick();
+                }
+                Assert.NotEqual("Debug", button.Text);
+            }
+            finally
+            {
+                closer.Stop();
+                form.Close();
+            }
+        }
+
         // Each keystroke recolours the box 14% of the time; 150 of them leave a miss at about 1e-10.
         [Fact]
         public void TypingRecoloursSmartForm49TextBox()
