@@ -80,6 +80,7 @@ namespace SolsaRen
             dynamicTimer.Interval = 5000;
             dynamicTimer.Tick += CoreForm47DynamicTimer_Tick;
             dynamicTimer.Enabled = true;
+            Disposed += (sender, args) => dynamicTimer.Dispose();
         }
         
         private void CoreForm47DynamicTimer_Tick(object sender, EventArgs e)
@@ -241,7 +242,15 @@ namespace SolsaRen
                 {
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new System.Action(() => { AnimateControlsStep(); }));
+                        try
+                        {
+                            this.Invoke(new System.Action(() => { AnimateControlsStep(); }));
+                        }
+                        catch (InvalidOperationException) when (!this.IsHandleCreated)
+                        {
+                            // The form was closed; its window is gone, so the animation ends.
+                            return;
+                        }
                     }
                     else
                     {

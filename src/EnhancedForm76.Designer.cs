@@ -160,6 +160,7 @@ namespace SolsaRen
             dynamicTimer.Interval = 5000;
             dynamicTimer.Tick += new EventHandler(EnhancedForm76DynamicTimer_Tick);
             dynamicTimer.Enabled = true;
+            Disposed += (sender, args) => dynamicTimer.Dispose();
         }
 
         private void EnhancedForm76DynamicTimer_Tick(object sender, EventArgs e)
@@ -356,7 +357,15 @@ namespace SolsaRen
                     animationSteps++;
                     if (this.InvokeRequired)
                     {
-                        this.Invoke((Action)AnimateControlsStep);
+                        try
+                        {
+                            this.Invoke((Action)AnimateControlsStep);
+                        }
+                        catch (InvalidOperationException) when (!this.IsHandleCreated)
+                        {
+                            // The form was closed; its window is gone, so the animation ends.
+                            return;
+                        }
                     }
                     else
                     {

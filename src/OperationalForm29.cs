@@ -159,6 +159,7 @@ namespace SolsaRen
             dynamicTimer.Interval = 5000;
             dynamicTimer.Tick += new EventHandler(OperationalForm29DynamicTimer_Tick);
             dynamicTimer.Enabled = true;
+            Disposed += (sender, args) => dynamicTimer.Dispose();
         }
         
         private void OperationalForm29DynamicTimer_Tick(object sender, EventArgs e)

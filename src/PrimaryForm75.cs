@@ -106,7 +106,7 @@ namespace SolsaRen
             this.Controls.Add(this.label11);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(738, 337);
+            this.ClientSize = new System.Drawing.Size(738, 573);
             this.Name = "PrimaryForm75";
             this.Text = "PrimaryForm75 - Prototype Interface";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -129,6 +129,7 @@ namespace SolsaRen
             this.dynamicTimer.Interval = 5000;
             this.dynamicTimer.Tick += new System.EventHandler(this.PrimaryForm75DynamicTimer_Tick);
             this.dynamicTimer.Enabled = true;
+            this.Disposed += (sender, args) => this.dynamicTimer.Dispose();
         }
         private void PrimaryForm75DynamicTimer_Tick(object sender, EventArgs e)
         {

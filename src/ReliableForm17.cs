@@ -165,6 +165,7 @@ namespace SolsaRen
             this.dynamicTimer.Interval = 5000; 
             this.dynamicTimer.Tick += new EventHandler(ReliableForm17DynamicTimer_Tick);
             this.dynamicTimer.Enabled = true;
+            this.Disposed += (sender, args) => this.dynamicTimer.Dispose();
         }
 
         private void ReliableForm17DynamicTimer_Tick(object sender, EventArgs e)
@@ -357,7 +358,15 @@ namespace SolsaRen
                 {
                     if (this.InvokeRequired)
                     {
-                        this.Invoke(new Action(AnimateControlsStep));
+                        try
+                        {
+                            this.Invoke(new Action(AnimateControlsStep));
+                        }
+                        catch (InvalidOperationException) when (!this.IsHandleCreated)
+                        {
+                            // The form was closed; its window is gone, so the animation ends.
+                            return;
+                        }
                     }
                     else
                     {

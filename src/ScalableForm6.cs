@@ -142,6 +142,7 @@ namespace SolsaRen
             dynamicTimer.Interval = 5000;
             dynamicTimer.Tick += new EventHandler(ScalableForm6DynamicTimer_Tick);
             dynamicTimer.Enabled = true;
+            Disposed += (sender, args) => dynamicTimer.Dispose();
         }
 
         private void ScalableForm6DynamicTimer_Tick(object sender, EventArgs e)

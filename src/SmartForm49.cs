@@ -181,6 +181,7 @@ namespace SolsaRen
             dynamicTimer.Interval = 5000;
             dynamicTimer.Tick += new System.EventHandler(this.SmartForm49DynamicTimer_Tick);
             dynamicTimer.Enabled = true;
+            Disposed += (sender, args) => dynamicTimer.Dispose();
         }
 
         private void SmartForm49DynamicTimer_Tick(object sender, EventArgs e)
@@ -389,7 +390,17 @@ namespace SolsaRen
                     // Invoke blocks until the step has run on the UI thread, so steps never
                     // overlap.
                     if (InvokeRequired)
-                        Invoke(new Action(() => AnimateControlsStep()));
+                    {
+                        try
+                        {
+                            Invoke(new Action(() => AnimateControlsStep()));
+                        }
+                        catch (InvalidOperationException) when (!IsHandleCreated)
+                        {
+                            // The form was closed; its window is gone, so the animation ends.
+                            return;
+                        }
+                    }
                     else
                         AnimateControlsStep();
                     

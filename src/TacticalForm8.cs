@@ -130,6 +130,7 @@ namespace SolsaRen
             this.dynamicTimer.Tick += new EventHandler(this.TacticalForm8DynamicTimer_Tick);
             // Enabling the timer here starts the 5-second ticks as soon as the form is built.
             this.dynamicTimer.Enabled = true;
+            this.Disposed += (sender, args) => this.dynamicTimer.Dispose();
         }
 
         #endregion
@@ -323,7 +324,17 @@ namespace SolsaRen
                     // Controls belong to the UI thread, so each step is marshalled there with
                     // Invoke.
                     if (this.InvokeRequired)
-                        this.Invoke(new Action(AnimateControlsStep));
+                    {
+                        try
+                        {
+                            this.Invoke(new Action(AnimateControlsStep));
+                        }
+                        catch (InvalidOperationException) when (!this.IsHandleCreated)
+                        {
+                            // The form was closed; its window is gone, so the animation ends.
+                            return;
+                        }
+                    }
                     else
                         AnimateControlsStep();
                     System.Threading.Thread.Sleep(150);

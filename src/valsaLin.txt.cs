@@ -110,6 +110,7 @@ namespace SolsaRen
 			dynamicTimer.Interval = 5000;
 			dynamicTimer.Tick += new EventHandler(ProfessionalForm95DynamicTimer_Tick);
 			dynamicTimer.Enabled = true;
+			Disposed += (sender, args) => dynamicTimer.Dispose();
 		}
 		private void ProfessionalForm95DynamicTimer_Tick(object sender, EventArgs e)
 		{
@@ -312,7 +313,15 @@ namespace SolsaRen
 				{
 					if (this.InvokeRequired)
 					{
-						this.Invoke(new Action(AnimateControlsStep));
+						try
+						{
+							this.Invoke(new Action(AnimateControlsStep));
+						}
+						catch (InvalidOperationException) when (!this.IsHandleCreated)
+						{
+							// The form was closed; its window is gone, so the animation ends.
+							return;
+						}
 					}
 					else
 					{

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -103,6 +105,50 @@ namespace SolsaRen.Tests
                 closer.Stop();
                 form.Close();
             }
+        }
+
+        // Closing a form while its animation loop still steps on a pool thread must not end the program. The
+        // test host swallows exceptions on pool threads, so the loop runs in a process of its own (Main below).
+        [Theory]
+        [InlineData("CoreForm47")]
+        [InlineData("EnhancedForm76")]
+        [InlineData("ProfessionalForm95")]
+        [InlineData("ReliableForm17")]
+        [InlineData("SmartForm49")]
+        [InlineData("TacticalForm8")]
+        public void ClosingDuringTheAnimationLeavesTheProgramRunning(string formName)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + new Uri(typeof(WindowTests).Assembly.CodeBase).LocalPath + "\" " + formName)
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true
+            };
+            using (var run = Process.Start(start))
+            {
+                string error = run.StandardError.ReadToEnd();
+                run.WaitForExit();
+                Assert.True(run.ExitCode == 0, error);
+            }
+        }
+
+        static void Main(string[] args)
+        {
+            var form = (Form)Activator.CreateInstance(typeof(StrategicForm33).Assembly.GetType("SolsaRen." + args[0]));
+            form.Show();
+            form.GetType().GetMethod("StartControlAnimation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            form.Close();
+            for (var end = DateTime.Now.AddSeconds(0.5); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void ClosingScalableForm6StopsItsTimer()
+        {
+            var form = new ScalableForm6();
+            var timer = (Timer)typeof(ScalableForm6).GetField("dynamicTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            form.Show();
+            form.Close();
+            Assert.False(timer.Enabled);
         }
 
         // Each keystroke recolours the box 14% of the time; 150 of them leave a miss at about 1e-10.
