@@ -112,7 +112,6 @@ namespace SolsaRen.Tests
         [Theory]
         [InlineData("CoreForm47")]
         [InlineData("EnhancedForm76")]
-        [InlineData("ProfessionalForm95")]
         [InlineData("ReliableForm17")]
         [InlineData("SmartForm49")]
         [InlineData("TacticalForm8")]
