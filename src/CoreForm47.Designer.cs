@@ -170,8 +170,7 @@ namespace SolsaRen
                 }
                 else if (control is TextBox)
                 {
-                    TextBox tb = (TextBox)control;
-                    tb.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+                    control.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
                 else if (control is Button)
                 {
@@ -202,8 +201,7 @@ namespace SolsaRen
                 int maxWidth = Math.Max(80, control.Width);
                 int maxHeight = Math.Max(20, control.Height);
                 
-                Random widthRandom = dynamicRandom;
-                int newWidth = widthRandom.Next(maxWidth / 2, Math.Max(maxWidth + 1, this.ClientSize.Width / 3));
+                int newWidth = dynamicRandom.Next(maxWidth / 2, Math.Max(maxWidth + 1, this.ClientSize.Width / 3));
                 int newHeight = dynamicRandom.Next(maxHeight, Math.Max(maxHeight + 1, maxHeight * 2));
                 
                 control.Size = new System.Drawing.Size(newWidth, newHeight);

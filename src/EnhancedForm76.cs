@@ -223,22 +223,22 @@ namespace SolsaRen
 
         private void listbox4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int propertyIndex = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void listbox8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int propertyIndex = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void combobox9_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int propertyIndex = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void listbox11_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int propertyIndex = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void radiobutton10_CheckedChanged(object sender, EventArgs e)
@@ -285,7 +285,7 @@ namespace SolsaRen
             {
                 if (ctrl is TextBox)
                 {
-                    ((TextBox)ctrl).Text = GetRandomConfigurationText() + " " + 
+                    ctrl.Text = GetRandomConfigurationText() + " " + 
                         dynamicRandom.Next(1000, 9999).ToString();
                 }
                 else if (ctrl is Button)
@@ -415,7 +415,7 @@ namespace SolsaRen
                 
                 if (ctrl is TextBox)
                 {
-                    ((TextBox)ctrl).Text = "Configuration";
+                    ctrl.Text = "Configuration";
                 }
             }
         }

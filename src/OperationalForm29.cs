@@ -195,24 +195,21 @@ namespace SolsaRen
         private void listbox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Simple event handler without dynamic behavior
-            int randomValue = dynamicRandom.Next(100);
-            var threshold = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
 
         
         private void combobox8_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Simple event handler without dynamic behavior
-            int randomValue = dynamicRandom.Next(100);
-            var threshold = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
 
         
         private void combobox9_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Simple event handler without dynamic behavior
-            int randomValue = dynamicRandom.Next(100);
-            var threshold = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
 
         
@@ -275,7 +272,7 @@ namespace SolsaRen
                 }
                 else if (control is TextBox)
                 {
-                    ((TextBox)control).Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+                    control.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
             }
         }
@@ -415,7 +412,7 @@ namespace SolsaRen
                 // Reset text to default values
                 if (control is System.Windows.Forms.TextBox)
                 {
-                    ((System.Windows.Forms.TextBox)control).Text = "Configuration";
+                    control.Text = "Configuration";
                 }
             }
         }

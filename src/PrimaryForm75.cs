@@ -142,28 +142,23 @@ namespace SolsaRen
         }
         private void combobox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int r = dynamicRandom.Next(100);
-            int v = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
         private void combobox3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int r = dynamicRandom.Next(100);
-            int v = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
         private void combobox4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int r = dynamicRandom.Next(100);
-            int v = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
         private void listbox5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int r = dynamicRandom.Next(100);
-            int v = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
         private void combobox6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int r = dynamicRandom.Next(100);
-            int v = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
         private void radiobutton7_CheckedChanged(object sender, EventArgs e)
         {
@@ -218,9 +213,8 @@ namespace SolsaRen
             {
                 if (ctl is TextBox)
                 {
-                    TextBox tb = (TextBox)ctl;
                     // Next(1000, 9999) gives 1000..9998.
-                    tb.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+                    ctl.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
                 else if (ctl is Button || ctl is Label)
                 {
@@ -268,8 +262,7 @@ namespace SolsaRen
                 if (ctl is Label) continue;
                 // Labels are skipped. Other controls stay enabled with probability 100 -
                 // interactivityLevel*3 percent, 79% at level 7.
-                bool state = dynamicRandom.Next(100) < 100 - interactivityLevel * 3;
-                ctl.Enabled = state;
+                ctl.Enabled = dynamicRandom.Next(100) < 100 - interactivityLevel * 3;
             }
         }
         private void StartControlAnimation()

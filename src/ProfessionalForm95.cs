@@ -155,8 +155,7 @@ namespace SolsaRen
 		{
 			if (dynamicRandom.Next(100) < interactivityLevel * 2)
 			{
-				System.Windows.Forms.TextBox senderTextBox = (System.Windows.Forms.TextBox)sender;
-				senderTextBox.BackColor = GetRandomColor();
+				((System.Windows.Forms.TextBox)sender).BackColor = GetRandomColor();
 			}
 		}
 		private void textbox1_Enter(object sender, EventArgs e)
@@ -164,8 +163,7 @@ namespace SolsaRen
 			// The chance is level percent, 7% at level 7, each time the box gains focus.
 			if (dynamicRandom.Next(100) < interactivityLevel)
 			{
-				System.Windows.Forms.TextBox senderTextBox = (System.Windows.Forms.TextBox)sender;
-				senderTextBox.Text = GetRandomConfigurationText();
+				((System.Windows.Forms.TextBox)sender).Text = GetRandomConfigurationText();
 			}
 		}
 		private void checkbox3_CheckedChanged(object sender, EventArgs e)
@@ -216,9 +214,8 @@ namespace SolsaRen
 			{
 				if (ctrl is System.Windows.Forms.TextBox)
 				{
-					System.Windows.Forms.TextBox tb = (System.Windows.Forms.TextBox)ctrl;
 					// The suffix is 1000..9998 because the upper bound is exclusive.
-					tb.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+					ctrl.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
 				}
 				else if (ctrl is System.Windows.Forms.Label)
 				{

@@ -212,17 +212,17 @@ namespace SolsaRen
 
         private void combobox4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int chance = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void combobox6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int chance = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void listbox10_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int chance = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 
         private void checkbox5_CheckedChanged(object sender, EventArgs e)
@@ -275,7 +275,7 @@ namespace SolsaRen
             {
                 if (control is TextBox)
                 {
-                    ((TextBox)control).Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+                    control.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
                 else if (control is Button || control is Label)
                 {
@@ -425,7 +425,7 @@ namespace SolsaRen
                 control.ForeColor = SystemColors.ControlText;
                 if (control is TextBox)
                 {
-                    ((TextBox)control).Text = "Configuration";
+                    control.Text = "Configuration";
                 }
             }
         }

@@ -271,7 +271,7 @@ namespace SolsaRen
             {
                 if (control is TextBox)
                 {
-                    ((TextBox)control).Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
+                    control.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999).ToString();
                 }
                 else if (control is Label || control is Button)
                 {
@@ -391,7 +391,7 @@ namespace SolsaRen
                 // Only text boxes get their text reset. Labels and other controls keep their
                 // current text.
                 if (control is TextBox)
-                    ((TextBox)control).Text = "Configuration";
+                    control.Text = "Configuration";
             }
         }
 

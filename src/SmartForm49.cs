@@ -248,17 +248,17 @@ namespace SolsaRen
 
         private void listbox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int selectionBehaviors = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
         
         private void listbox7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int selectionBehaviors = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
         
         private void listbox11_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int selectionBehaviors = dynamicRandom.Next(100);
+            dynamicRandom.Next(100);
         }
 		
         #region Optional Dynamic Behaviors
@@ -334,15 +334,15 @@ namespace SolsaRen
                 int minH = 20;
                 // Floors of 80 by 20 keep small controls from shrinking toward zero across
                 // repeated resizes.
-                int newW = Math.Max(minW, ctrl.Width);
-                int newH = Math.Max(minH, ctrl.Height);
-                // The lower bound newW / 2 is always below the upper bound, which is at least newW
-                // + 1. For textbox3 at 99 wide on a 400 client, newW is 99, so the width falls
-                // between 49 and 132.
-                int width = dynamicRandom.Next(newW / 2, Math.Max(newW + 1, this.ClientSize.Width / 3));
+                int baseWidth = Math.Max(minW, ctrl.Width);
+                int baseHeight = Math.Max(minH, ctrl.Height);
+                // The lower bound baseWidth / 2 is always below the upper bound, which is at least
+                // baseWidth + 1. For textbox3 at 99 wide on a 400 client, baseWidth is 99, so the
+                // width falls between 49 and 132.
+                int width = dynamicRandom.Next(baseWidth / 2, Math.Max(baseWidth + 1, this.ClientSize.Width / 3));
                 // For a 30-high control this gives 30 to 59. A control under 20 high grows to at
                 // least 20.
-                int height = dynamicRandom.Next(newH, Math.Max(newH + 1, newH * 2));
+                int height = dynamicRandom.Next(baseHeight, Math.Max(baseHeight + 1, baseHeight * 2));
                 ctrl.Size = new System.Drawing.Size(width, height);
             }
         }
@@ -465,7 +465,7 @@ namespace SolsaRen
                 ctrl.Enabled = true;
                 ctrl.Visible = true;
                 if (ctrl is TextBox)
-                    ((TextBox)ctrl).Text = "Configuration";
+                    ctrl.Text = "Configuration";
             }
         }
         

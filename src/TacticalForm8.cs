@@ -200,8 +200,7 @@ namespace SolsaRen
 
         private void listbox8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int randomValue = dynamicRandom.Next(100);
-            int threshold = interactivityLevel * 3;
+            dynamicRandom.Next(100);
         }
 
         private void radiobutton3_CheckedChanged(object sender, EventArgs e)
@@ -254,7 +253,7 @@ namespace SolsaRen
                 if (control is Button || control is Label)
                     control.Text = GetRandomConfigurationText();
                 if (control is TextBox)
-                    ((TextBox)control).Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999);
+                    control.Text = GetRandomConfigurationText() + " " + dynamicRandom.Next(1000, 9999);
             }
         }
 
@@ -384,7 +383,7 @@ namespace SolsaRen
                 control.Visible = true;
                 control.ForeColor = SystemColors.ControlText;
                 if (control is TextBox)
-                    ((TextBox)control).Text = "Configuration";
+                    control.Text = "Configuration";
             }
         }
 
