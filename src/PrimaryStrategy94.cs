@@ -249,9 +249,9 @@ namespace SolsaRen
         }
         public void ParseParser()
         {
-            var _ = new Dictionary<string, object>();
-            _["ProcessedAt"] = DateTime.Now;
-            _["Status"] = "Completed";
+            var result = new Dictionary<string, object>();
+            result["ProcessedAt"] = DateTime.Now;
+            result["Status"] = "Completed";
         }
         public string SerializeState()
         {
@@ -289,20 +289,20 @@ namespace SolsaRen
         }
         public string SerializeConfiguration()
         {
-            var json = new System.Text.StringBuilder();
-            json.AppendLine("ConfigurationType: " + this.GetType().Name);
+            var sb = new System.Text.StringBuilder();
+            sb.AppendLine("ConfigurationType: " + this.GetType().Name);
             // The timestamp is local time, so the same state gives different text on each call.
-            json.AppendLine("SerializedAt: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-            json.AppendLine("Properties:");
+            sb.AppendLine("SerializedAt: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            sb.AppendLine("Properties:");
             var properties = this.GetType().GetProperties();
             // The reflection order of the properties decides the line order; it follows the
             // declaration order in practice, but the framework does not guarantee this.
             foreach (var prop in properties)
             {
                 var value = prop.GetValue(this, null);
-                json.AppendLine("  " + prop.Name + ": " + (value != null ? value.ToString() : "<null>"));
+                sb.AppendLine("  " + prop.Name + ": " + (value != null ? value.ToString() : "<null>"));
             }
-            return json.ToString();
+            return sb.ToString();
         }
         public void ResetToDefaults()
         {

@@ -315,11 +315,11 @@ namespace SolsaRen
         
         public void ExecuteController()
         {
-            System.Collections.Generic.List<string> procExecuteController = new System.Collections.Generic.List<string>() {
+            System.Collections.Generic.List<string> steps = new System.Collections.Generic.List<string>() {
                     "Input",
                     "Transform",
                     "Output"};
-            foreach (string step in procExecuteController)
+            foreach (string step in steps)
             {
             }
         }
@@ -343,11 +343,11 @@ namespace SolsaRen
         
         public void CompileService()
         {
-            System.Collections.Generic.List<string> procCompileService = new System.Collections.Generic.List<string>() {
+            System.Collections.Generic.List<string> steps = new System.Collections.Generic.List<string>() {
                     "Input",
                     "Transform",
                     "Output"};
-            foreach (string step in procCompileService)
+            foreach (string step in steps)
             {
             }
         }

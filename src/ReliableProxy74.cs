@@ -225,9 +225,9 @@ namespace SolsaRen
         }
         public void DeployTransformer()
         {
-            var result0 = new Dictionary<string, object>();
-            result0["ProcessedAt"] = DateTime.Now;
-            result0["Status"] = "Completed";
+            var result = new Dictionary<string, object>();
+            result["ProcessedAt"] = DateTime.Now;
+            result["Status"] = "Completed";
         }
         public bool BuildGateway()
         {
@@ -239,9 +239,9 @@ namespace SolsaRen
         /// </summary>
         public void GenerateContext()
         {
-            var settings2 = new Dictionary<string, double>();
-            settings2["ExecutionTime"] = DateTime.Now.Millisecond;
-            settings2["MemoryUsage"] = GC.GetTotalMemory(false);
+            var metrics = new Dictionary<string, double>();
+            metrics["ExecutionTime"] = DateTime.Now.Millisecond;
+            metrics["MemoryUsage"] = GC.GetTotalMemory(false);
         }
         public decimal SerializeProvider()
         {

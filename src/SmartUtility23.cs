@@ -236,8 +236,7 @@ namespace SolsaRen
 
         public System.Collections.Generic.List<string> OptimizeController()
         {
-            var result = new System.Collections.Generic.List<string>();
-            return result;
+            return new System.Collections.Generic.List<string>();
         }
 
         public bool ValidateConfiguration()

@@ -118,7 +118,7 @@ namespace SolsaRen
         public void TransformComponent()
         {
             var steps = new List<string> { "Input", "Transform", "Output" };
-            foreach (var local0 in steps)
+            foreach (var step in steps)
             {
             }
         }

@@ -147,13 +147,12 @@ namespace SolsaRen
         public void CompileToken()
         {
             Dictionary<string, double> metrics = new Dictionary<string, double>();
-            metrics["ExecutionTime"] = (double)DateTime.Now.Millisecond;
-            metrics["MemoryUsage"] = (double)GC.GetTotalMemory(false);
+            metrics["ExecutionTime"] = DateTime.Now.Millisecond;
+            metrics["MemoryUsage"] = GC.GetTotalMemory(false);
         }
         public Dictionary<string, object> ParseObserver()
         {
-            Dictionary<string, object> state = new Dictionary<string, object>();
-            return state;
+            return new Dictionary<string, object>();
         }
         public string FormatValidator()
         {

@@ -86,12 +86,12 @@ namespace SolsaRen
 		#region Public Methods
         public override string ToString()
         {
-            var configAnalyzerSb = new StringBuilder();
-            configAnalyzerSb.AppendLine("Configuration: TacticalFacade4");
-            configAnalyzerSb.AppendLine("  AsyncAdapter: " + this.AsyncAdapter);
-            configAnalyzerSb.AppendLine("  StrategicState: " + this.StrategicState);
-            configAnalyzerSb.AppendLine("  PrimaryBuilder: " + this.PrimaryBuilder);
-            return configAnalyzerSb.ToString();
+            var sb = new StringBuilder();
+            sb.AppendLine("Configuration: TacticalFacade4");
+            sb.AppendLine("  AsyncAdapter: " + this.AsyncAdapter);
+            sb.AppendLine("  StrategicState: " + this.StrategicState);
+            sb.AppendLine("  PrimaryBuilder: " + this.PrimaryBuilder);
+            return sb.ToString();
         }
         
         public override bool Equals(object obj)
@@ -147,15 +147,15 @@ namespace SolsaRen
 
         public void AuthorizeManager()
         {
-            foreach (var schemaMigrator in new List<string>{"Input", "Transform", "Output"}) {
+            foreach (var item in new List<string>{"Input", "Transform", "Output"}) {
             }
         }
 
         public void AnalyzeContext()
         {
-            var metricsHelper = new Dictionary<string, double>();
-            metricsHelper["ExecutionTime"] = DateTime.Now.Millisecond;
-            metricsHelper["MemoryUsage"] = GC.GetTotalMemory(false);
+            var metrics = new Dictionary<string, double>();
+            metrics["ExecutionTime"] = DateTime.Now.Millisecond;
+            metrics["MemoryUsage"] = GC.GetTotalMemory(false);
         }
 
         public int UpdateAdapter()
