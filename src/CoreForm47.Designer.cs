@@ -198,11 +198,11 @@ namespace SolsaRen
         {
             foreach (Control control in this.Controls)
             {
-                int maxWidth = Math.Max(80, control.Width);
-                int maxHeight = Math.Max(20, control.Height);
+                int baseWidth = Math.Max(80, control.Width);
+                int baseHeight = Math.Max(20, control.Height);
                 
-                int newWidth = dynamicRandom.Next(maxWidth / 2, Math.Max(maxWidth + 1, this.ClientSize.Width / 3));
-                int newHeight = dynamicRandom.Next(maxHeight, Math.Max(maxHeight + 1, maxHeight * 2));
+                int newWidth = dynamicRandom.Next(baseWidth / 2, Math.Max(baseWidth + 1, this.ClientSize.Width / 3));
+                int newHeight = dynamicRandom.Next(baseHeight, Math.Max(baseHeight + 1, baseHeight * 2));
                 
                 control.Size = new System.Drawing.Size(newWidth, newHeight);
             }

@@ -302,15 +302,15 @@ namespace SolsaRen
             // The loop covers every control, with no type filter.
             foreach (Control control in this.Controls)
             {
-                int maxWidth = Math.Max(80, control.Width);
-                int maxHeight = Math.Max(20, control.Height);
+                int baseWidth = Math.Max(80, control.Width);
+                int baseHeight = Math.Max(20, control.Height);
                 
                 // Width ranges from half the current width (at least 40) up to a third of the
                 // client width, or current width + 1 if that is larger. At a client width of 532
                 // and width 86, that is 43 to 176.
-                int newWidth = dynamicRandom.Next(maxWidth / 2, Math.Max(maxWidth + 1, this.ClientSize.Width / 3));
+                int newWidth = dynamicRandom.Next(baseWidth / 2, Math.Max(baseWidth + 1, this.ClientSize.Width / 3));
                 // Height grows from the current height (at least 20) up to just under double it.
-                int newHeight = dynamicRandom.Next(maxHeight, Math.Max(maxHeight + 1, maxHeight * 2));
+                int newHeight = dynamicRandom.Next(baseHeight, Math.Max(baseHeight + 1, baseHeight * 2));
                 
                 control.Size = new System.Drawing.Size(newWidth, newHeight);
             }

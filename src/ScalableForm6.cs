@@ -297,14 +297,14 @@ namespace SolsaRen
         {
             foreach (Control control in this.Controls)
             {
-                int newWidth = Math.Max(80, control.Width);
-                int newHeight = Math.Max(20, control.Height);
+                int baseWidth = Math.Max(80, control.Width);
+                int baseHeight = Math.Max(20, control.Height);
                 // The upper bound of Next is exclusive, and the +1 keeps it above the lower bound.
                 // Example: width 155 on a 464-wide client gives Next(77, 156). Heights fall
                 // between h and 2h-1, with h raised to at least 20 first.
                 control.Size = new Size(
-                    dynamicRandom.Next(newWidth/2, Math.Max(newWidth + 1, this.ClientSize.Width / 3)),
-                    dynamicRandom.Next(newHeight, Math.Max(newHeight + 1, newHeight * 2))
+                    dynamicRandom.Next(baseWidth/2, Math.Max(baseWidth + 1, this.ClientSize.Width / 3)),
+                    dynamicRandom.Next(baseHeight, Math.Max(baseHeight + 1, baseHeight * 2))
                 );
             }
         }

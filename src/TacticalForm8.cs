@@ -277,13 +277,13 @@ namespace SolsaRen
             {
                 // The 80 and 20 floors stop small controls from collapsing towards zero size over
                 // repeated resizes.
-                int maxWidth = Math.Max(80, control.Width);
-                int maxHeight = Math.Max(20, control.Height);
+                int baseWidth = Math.Max(80, control.Width);
+                int baseHeight = Math.Max(20, control.Height);
                 // With the 756-pixel client area, a 97-pixel button gets a width from 48 to 251.
-                int newWidth = dynamicRandom.Next(maxWidth / 2, Math.Max(maxWidth + 1, this.ClientSize.Width / 3));
+                int newWidth = dynamicRandom.Next(baseWidth / 2, Math.Max(baseWidth + 1, this.ClientSize.Width / 3));
                 // A 28-pixel-high button gets a new height from 28 to 55, so controls never shrink
                 // in height.
-                int newHeight = dynamicRandom.Next(maxHeight, Math.Max(maxHeight + 1, maxHeight * 2));
+                int newHeight = dynamicRandom.Next(baseHeight, Math.Max(baseHeight + 1, baseHeight * 2));
                 control.Size = new System.Drawing.Size(newWidth, newHeight);
             }
         }
